@@ -1,0 +1,13 @@
+/// <summary>
+/// Explicit values keep integers stored in scenes and prefabs mapped to the same member.
+/// </summary>
+public enum FadeInOutStatus
+{
+	In = 0,
+	Out = 1,
+	InOut = 2,
+	In_OutAfterCollision = 3,
+	InAfterCollision = 4,
+	OutAfterCollision = 5,
+	InOutAfterCollision = 6,
+}
