@@ -181,6 +181,11 @@ public class noveHlavniMenu : MonoBehaviour
 	
 	private void checkRating()
 	{
+		// The rate window opens until the player has chosen to rate.
+		if (PlayerPrefs.GetInt("rate") != 1)
+		{
+			RateOkno.SetActive(true);
+		}
 	}
 
     public void Play()
