@@ -109,11 +109,7 @@ namespace UnityEngine
 				else
 				{
 					Load(pendingScene);
-					if (operation != null)
-					{
-						operation.progress = 1;
-						operation.isDone = true;
-					}
+					if (operation != null) operation.progress = 1;
 				}
 			}
 			frame++;

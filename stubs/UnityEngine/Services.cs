@@ -28,7 +28,7 @@ namespace UnityEngine
 		public static void DeleteAll() => prefs.Clear();
 	}
 
-	public enum SystemLanguage { Czech, English, German, Unknown }
+	public enum SystemLanguage { Czech, English, German }
 
 	public static class Application
 	{
@@ -45,7 +45,6 @@ namespace UnityEngine
 	public class AsyncOperation
 	{
 		public float progress { get; internal set; }
-		public bool isDone { get; internal set; }
 	}
 
 	public static class SystemInfo
