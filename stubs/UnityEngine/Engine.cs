@@ -48,7 +48,7 @@ namespace UnityEngine
 		internal static void AwakeAll()
 		{
 			if (loading) return;
-			foreach (MonoBehaviour b in objects.ToArray().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray())
+			foreach (MonoBehaviour b in Behaviours())
 				if (!b.awoken && !b.destroyed && b.gameObject.activeInHierarchy)
 				{
 					b.awoken = true;
@@ -96,8 +96,14 @@ namespace UnityEngine
 			foreach (GameObject g in objects.Where(g => g.activeInHierarchy).ToArray()) g.SendMessage("OnLevelWasLoaded", sceneNames.IndexOf(scene));
 		}
 
-		static MonoBehaviour[] Running() => objects.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.enabled).ToArray();
+		// A snapshot, since scripts add and remove objects while they run.
+		static MonoBehaviour[] Behaviours() => objects.SelectMany(g => g.components.OfType<MonoBehaviour>()).ToArray();
 		static bool Runs(MonoBehaviour b) => !b.destroyed && b.enabled && b.gameObject.activeInHierarchy;
+
+		static void SendToRunning(string message)
+		{
+			foreach (MonoBehaviour b in Behaviours()) if (Runs(b)) Call(b, message, null);
+		}
 
 		internal static void Frame(float deltaTime)
 		{
@@ -115,13 +121,13 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = deltaTime;
 			Time.time += deltaTime;
-			foreach (MonoBehaviour b in Running())
+			foreach (MonoBehaviour b in Behaviours())
 				if (!b.started && Runs(b))
 				{
 					b.started = true;
 					if (Call(b, "Start", null) is IEnumerator routine) b.StartCoroutine(routine);
 				}
-			foreach (MonoBehaviour b in Running()) if (Runs(b)) Call(b, "Update", null);
+			SendToRunning("Update");
 			foreach (Timer t in timers.ToArray())
 				if (t.at <= Time.time && timers.Contains(t))
 				{
@@ -139,7 +145,7 @@ namespace UnityEngine
 			foreach (Coroutine c in coroutines.ToArray())
 				if (c.owner.destroyed || !c.owner.gameObject.activeInHierarchy) coroutines.Remove(c);
 				else if (c.due) c.Step();
-			foreach (MonoBehaviour b in Running()) if (Runs(b)) Call(b, "LateUpdate", null);
+			SendToRunning("LateUpdate");
 			Input.down.Clear();
 		}
 
