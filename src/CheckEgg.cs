@@ -14,11 +14,13 @@ public class CheckEgg : MonoBehaviour {
 	}
 	
 	void Updates () {
+		// Every distance is refreshed before the nearest is judged.
+		for(int a = 0; a < Vejce.Length; a++){
+			distance[a] = Vejce[a] != null ? Vector3.Distance(Vejce[a].transform.position, Cam.transform.position) : 10000;
+		}
 		for(int a = 0; a < Vejce.Length; a++){
 			if(Vejce[a] != null){
 				distance[a] = Vector3.Distance(Vejce[a].transform.position, Cam.transform.position);
-				// Min covers the whole array, so later entries still hold last pass's values (0 on
-				// the first pass).
 				minDistance = Mathf.Min(distance);
 				if(minDistance == distance[a]){
 					Vejce[a].GetComponent<vejce>().WaypointDestroy.GetComponent<Waypoint>().DisplayStyle = Waypoint.Display.Normal;

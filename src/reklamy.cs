@@ -48,10 +48,10 @@ public class Reklamy : MonoBehaviour
 			{
 				UnityEngine.Advertisements.Advertisement.Show();
 				reklama = true;
+				// The cooldown starts only when an ad is shown.
+				Invoke("ReklamaON", 30);
 			}
 		}	
-		// ReklamaON is scheduled on every call that passes the guard, even when no ad was ready.
-		Invoke("ReklamaON", 30);
 	}
 	
 	void ReklamaON()

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using ch.sycoforge.Decal;
 using UnityEngine;
 using Xunit;
@@ -31,6 +32,22 @@ public class EffectTests : EngineTest
 		Host.Load("level");
 		Host.Run(1);
 		Assert.Equal(2, Host.Log.Count(l => l == "ad shown"));
+
+		// A load while no ad is ready leaves no early end to the next ad's cooldown.
+		FieldInfo ready = typeof(UnityEngine.Advertisements.Advertisement).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static);
+		Host.Run(30);
+		ready.SetValue(null, false);
+		Host.Load("level");
+		Host.Run(1);
+		ready.SetValue(null, true);
+		Host.Run(10);
+		Host.Load("level");
+		Host.Run(1);
+		Assert.Equal(3, Host.Log.Count(l => l == "ad shown"));
+		Host.Run(20);
+		Host.Load("level");
+		Host.Run(1);
+		Assert.Equal(3, Host.Log.Count(l => l == "ad shown"));
 	}
 
 	static int TextureLimit(int memory)

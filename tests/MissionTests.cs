@@ -154,7 +154,7 @@ public class MissionTests : EngineTest
 			}).ToArray();
 			Make("check").AddComponent<CheckEgg>().Vejce = eggs.Select(e => e.gameObject).ToArray();
 		});
-		Host.Run(2);
+		Host.Run(1.5f);
 		Assert.Equal(new[] { Display.Off, Display.Normal, Display.Off }, stages[0].Select(w => w.DisplayStyle));
 		UnityEngine.Object.Destroy(eggs[1].gameObject);
 		Host.Run(2);
