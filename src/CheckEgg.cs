@@ -16,21 +16,22 @@ public class CheckEgg : MonoBehaviour {
 	void Updates () {
 		// Every distance is refreshed before the nearest is judged.
 		for(int a = 0; a < Vejce.Length; a++){
-			distance[a] = Vejce[a] != null ? Vector3.Distance(Vejce[a].transform.position, Cam.transform.position) : 10000;
-		}
-		for(int a = 0; a < Vejce.Length; a++){
 			if(Vejce[a] != null){
 				distance[a] = Vector3.Distance(Vejce[a].transform.position, Cam.transform.position);
-				minDistance = Mathf.Min(distance);
+			}else{
+				// Destroyed eggs get 10000 so they never count as nearest.
+				distance[a] = 10000;
+			}
+		}
+		minDistance = Mathf.Min(distance);
+		for(int a = 0; a < Vejce.Length; a++){
+			if(Vejce[a] != null){
 				if(minDistance == distance[a]){
 					Vejce[a].GetComponent<vejce>().WaypointDestroy.GetComponent<Waypoint>().DisplayStyle = Waypoint.Display.Normal;
 				}
 				if(minDistance != distance[a]){
 					Vejce[a].GetComponent<vejce>().WaypointDestroy.GetComponent<Waypoint>().DisplayStyle = Waypoint.Display.Off;
 				}
-			}else{
-				// Destroyed eggs get 10000 so they never count as nearest.
-				distance[a] = 10000;
 			}
 		}	
 	}
