@@ -16,53 +16,53 @@ public class CreateDecal : MonoBehaviour {
         // throws.
         Decal = DecalPrefab[Random.RandomRange(0, DecalPrefab.Length)];
         if (getHit){
-            RaycastHit hetInfo;
+            RaycastHit hitInfo;
             // Rays go in growing steps (0.01/0.02, 0.2/0.3, 0.7/0.9), down first, then forward,
             // right, left, back along world axes; the first hit places the decal.
-            if (Physics.Raycast(transform.position, -Vector3.up, out hetInfo, 0.01f)) {
-                CreateMark(hetInfo);
+            if (Physics.Raycast(transform.position, -Vector3.up, out hitInfo, 0.01f)) {
+                CreateMark(hitInfo);
                 return;
-            }else if (Physics.Raycast(transform.position, Vector3.forward, out hetInfo, 0.02f)) {
-                CreateMark(hetInfo);
+            }else if (Physics.Raycast(transform.position, Vector3.forward, out hitInfo, 0.02f)) {
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.right, out hetInfo, 0.02f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.right, out hitInfo, 0.02f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.left, out hetInfo, 0.02f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.left, out hitInfo, 0.02f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, -Vector3.forward, out hetInfo, 0.02f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, -Vector3.forward, out hitInfo, 0.02f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, -Vector3.up, out hetInfo, 0.2f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, -Vector3.up, out hitInfo, 0.2f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.forward, out hetInfo, 0.3f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.forward, out hitInfo, 0.3f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.right, out hetInfo, 0.3f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.right, out hitInfo, 0.3f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.left, out hetInfo, 0.3f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.left, out hitInfo, 0.3f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, -Vector3.forward, out hetInfo, 0.3f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, -Vector3.forward, out hitInfo, 0.3f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, -Vector3.up, out hetInfo, 0.7f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, -Vector3.up, out hitInfo, 0.7f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.forward, out hetInfo, 0.9f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.forward, out hitInfo, 0.9f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.right, out hetInfo, 0.9f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.right, out hitInfo, 0.9f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, Vector3.left, out hetInfo, 0.9f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, Vector3.left, out hitInfo, 0.9f)){
+                CreateMark(hitInfo);
                 return;
-            }else if(Physics.Raycast(transform.position, -Vector3.forward, out hetInfo, 0.9f)){
-                CreateMark(hetInfo);
+            }else if(Physics.Raycast(transform.position, -Vector3.forward, out hitInfo, 0.9f)){
+                CreateMark(hitInfo);
                 return;
             }
         }else{

@@ -5,7 +5,7 @@ public class FPSinput : MonoBehaviour
 {
 
 	FPScontroller motor;
-	bool skokk = false;
+	bool skok = false;
 	bool beh= false;
 	Vector3 directionVector;
 
@@ -84,7 +84,7 @@ public class FPSinput : MonoBehaviour
 		motor.inputProne = Input.GetKeyDown(KeyCode.LeftControl);
 		// The held jump button forces a jump every frame it stays down, unlike the one-frame Space
 		// key press.
-		if(skokk)
+		if(skok)
         {
 			motor.inputJump = true;
         }
@@ -92,12 +92,12 @@ public class FPSinput : MonoBehaviour
 
 	public void skokZacatek()
     {
-		skokk = true;
+		skok = true;
     }
 
 	public void skokKonec()
 	{
-		skokk = false;
+		skok = false;
 	}
 
 	public void behZacatek()

@@ -41,12 +41,12 @@ public class MissionTrigger : MonoBehaviour {
 		}
 	} 	
 	
-	void Action (Collider Other1)
+	void Action (Collider waypoint)
 	{
 			
 		// Turns off the collider of the waypoint just reached so it cannot fire again.
-		Other1.GetComponent<BoxCollider>().enabled = false;
-		Other1.GetComponent<Waypoint>().DisplayStyle = Waypoint.Display.Off;
+		waypoint.GetComponent<BoxCollider>().enabled = false;
+		waypoint.GetComponent<Waypoint>().DisplayStyle = Waypoint.Display.Off;
 		done = true;
 		Invoke ("zmenDone", 1f);
 	}

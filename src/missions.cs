@@ -259,7 +259,7 @@ public class missions : MonoBehaviour {
 	/// Called when an egg is destroyed. The prefix of the egg's marker name (1_Way, 2_Way or 3_Way)
 	/// picks which stage advances, so each egg also counts as one waypoint of that stage.
 	/// </summary>
-	public void ZnicVejce (GameObject Waypointt) 
+	public void ZnicVejce (GameObject waypoint) 
 	{
 		eggs--;
 		if (eggs == 0) 
@@ -286,16 +286,16 @@ public class missions : MonoBehaviour {
 		// Refreshes the egg count here, and the stage call below refreshes the labels again.
 		updateLabels ();
 
-		if (Waypointt.name.StartsWith ("1_Way"))
+		if (waypoint.name.StartsWith ("1_Way"))
 		{
 			
 			Waypoint_1();
 		} 
-		else if (Waypointt.name.StartsWith ("2_Way"))
+		else if (waypoint.name.StartsWith ("2_Way"))
 		{
 			Waypoint_2();
 		} 
-		else if (Waypointt.name.StartsWith ("3_Way"))
+		else if (waypoint.name.StartsWith ("3_Way"))
 		{
 			Waypoint_3();
 		} 

@@ -16,9 +16,9 @@ public class vejce : MonoBehaviour {
 		mise = GameObject.FindGameObjectWithTag ("missions").GetComponent <missions>();
 	}
 
-	public void ApplyDamage (int zivotyy)
+	public void ApplyDamage (int poskozeni)
 	{
-		zivoty = zivoty - zivotyy;
+		zivoty = zivoty - poskozeni;
 		// The egg dies only once health drops below zero. With 3 health and 1 damage per hit, the
 		// fourth hit kills it. The dead flag stops a later hit from reporting the egg twice.
 		if (zivoty < 0 && !dead) 
