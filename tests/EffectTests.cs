@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using ch.sycoforge.Decal;
 using UnityEngine;
 using Xunit;
@@ -34,12 +33,11 @@ public class EffectTests : EngineTest
 		Assert.Equal(2, Host.Log.Count(l => l == "ad shown"));
 
 		// A load while no ad is ready leaves no early end to the next ad's cooldown.
-		FieldInfo ready = typeof(UnityEngine.Advertisements.Advertisement).GetField("initialized", BindingFlags.NonPublic | BindingFlags.Static);
 		Host.Run(30);
-		ready.SetValue(null, false);
+		UnityEngine.Advertisements.Advertisement.initialized = false;
 		Host.Load("level");
 		Host.Run(1);
-		ready.SetValue(null, true);
+		UnityEngine.Advertisements.Advertisement.initialized = true;
 		Host.Run(10);
 		Host.Load("level");
 		Host.Run(1);
